@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ForPlayer
+{
+    public void MakePlayer(GameObject playerMake)
+    {
+        GameObject player = Object.Instantiate(playerMake);
+        player.name = "player";
+    }
+}
