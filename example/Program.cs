@@ -69,6 +69,8 @@ public static class Program
             parts.Add("exit dialog");
         if (game.Over.activeSelf)
             parts.Add("game over: score " + game.scor.text + " best " + game.high.text);
+        foreach (GameObject b in game.buttons.Where(b => b.GetComponent<UISprite>().color.Equals(Color.grey)))
+            parts.Add("greyed " + b.name);
         if (PubStaVar.isPause)
             parts.Add("paused");
         GameObject player = GameObject.Find("player");
