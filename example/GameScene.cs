@@ -1,4 +1,5 @@
 // Builds the game's scene in code, as the Unity scene would hold it.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -54,6 +55,12 @@ public static class GameScene
         game.Enemy_audC = new AudioClip { name = "enemy" };
         game.Player_audC = new AudioClip { name = "blast" };
         return game;
+    }
+
+    /// <summary>The obstacles falling now.</summary>
+    public static List<GameObject> Obstacles()
+    {
+        return Engine.scene.Where(o => o.GetComponent<ObstacleMove>() != null).ToList();
     }
 
     static GameObject Panel(string name, bool shown)

@@ -75,8 +75,7 @@ public static class Program
             parts.Add("paused");
         GameObject player = GameObject.Find("player");
         parts.Add("player " + (player == null ? "none" : Lane(player)));
-        parts.Add("obstacles [" + string.Join(" ", Engine.scene.Where(o => o.GetComponent<ObstacleMove>() != null)
-            .Select(o => Lane(o) + o.transform.position.y.ToString("0.0"))) + "]");
+        parts.Add("obstacles [" + string.Join(" ", GameScene.Obstacles().Select(o => Lane(o) + o.transform.position.y.ToString("0.0"))) + "]");
         if (game.audS.played.Count > 0)
             parts.Add("sounds " + string.Join(" ", game.audS.played.Select(c => c.name)));
         game.audS.played.Clear();

@@ -107,17 +107,13 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy && !o.destroyed);
+            return Engine.scene.FirstOrDefault(o => o.name == name);
         }
 
         public void SendMessage(string methodName, object value = null)
         {
             foreach (Component c in components.ToList())
-            {
-                MethodInfo m = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (m != null)
-                    m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
-            }
+                Engine.Call(c, methodName, value);
         }
     }
 
@@ -176,7 +172,7 @@ namespace UnityEngine
         internal static readonly List<Object> doomed = new List<Object>();
         static readonly HashSet<(GameObject, GameObject)> touching = new HashSet<(GameObject, GameObject)>();
 
-        public static IEnumerable<GameObject> scene { get { return objects.Where(o => o.activeInHierarchy && !o.destroyed); } }
+        public static IEnumerable<GameObject> scene { get { return objects.Where(o => o.activeInHierarchy); } }
 
         public static void Press(KeyCode key) { Input.pressed.Add(key); }
 
@@ -219,11 +215,12 @@ namespace UnityEngine
             Input.pressed.Clear();
         }
 
-        static void Call(Component c, string method)
+        // Calls the component's method of that name, private ones too, with the value if it takes one.
+        internal static void Call(Component c, string method, object value = null)
         {
-            MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
+            MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (m != null)
-                m.Invoke(c, null);
+                m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
         }
 
         static void Collide()

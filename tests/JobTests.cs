@@ -36,7 +36,7 @@ public class JobTests
         for (float t = 0; t < seconds; t += step)
         {
             GameObject p = GameObject.Find("player");
-            if (dodge && p != null && Obstacles.Any(o => (o.transform.position.x < 0) == (p.transform.position.x < 0)
+            if (dodge && p != null && GameScene.Obstacles().Any(o => (o.transform.position.x < 0) == (p.transform.position.x < 0)
                 && o.transform.position.y > 0.22f && o.transform.position.y < 0.7f))
                 Click("BJ");
             else
@@ -44,7 +44,6 @@ public class JobTests
         }
     }
 
-    List<GameObject> Obstacles { get { return Engine.scene.Where(o => o.GetComponent<ObstacleMove>() != null).ToList(); } }
     string Saved(string file) { return File.ReadAllText(Path.Combine(dir, file)).Trim(); }
     bool Grey(int button) { return game.buttons[button].GetComponent<UISprite>().color.Equals(Color.grey); }
 
@@ -71,7 +70,7 @@ public class JobTests
             if (!shown.Contains(game.scoreT.text))
                 shown.Add(game.scoreT.text);
         Assert.Equal(new[] { "3", "2", "1", "Go!", "10", "20" }, shown);
-        GameObject obstacle = Obstacles.First();
+        GameObject obstacle = GameScene.Obstacles().First();
         float y = obstacle.transform.position.y;
         Assert.Contains(obstacle.transform.position.x, new[] { -0.7f, 0.7f });
         Wait(0.2f, true);
@@ -104,13 +103,13 @@ public class JobTests
         Click("Pause");
         Assert.Equal("Play", game.paus.spriteName);
         string score = game.scoreT.text;
-        float[] ys = Obstacles.Select(o => o.transform.position.y).ToArray();
+        float[] ys = GameScene.Obstacles().Select(o => o.transform.position.y).ToArray();
         Wait(3);
         Assert.Equal(score, game.scoreT.text);
-        Assert.Equal(ys, Obstacles.Select(o => o.transform.position.y));
+        Assert.Equal(ys, GameScene.Obstacles().Select(o => o.transform.position.y));
         Click("Pause");
         Assert.Equal("Pause", game.paus.spriteName);
-        Assert.NotEqual(ys, Obstacles.Select(o => o.transform.position.y).ToArray());
+        Assert.NotEqual(ys, GameScene.Obstacles().Select(o => o.transform.position.y).ToArray());
     }
 
     [Fact]
