@@ -396,7 +396,10 @@ public class MainProgram : MonoBehaviour {
                 }
                 break;
             case "Shop":
-                Pause();
+                if (!PubStaVar.isPause || StoreT.activeSelf)
+                {
+                    Pause();
+                }
                 ForShop();
                 break;
             case "ExitStore":
@@ -623,6 +626,7 @@ public class MainProgram : MonoBehaviour {
                     jia.text = "-10";
                     isjia = true;
                     startT.SetActive(false);
+                    tempT = 0.0f;
                     isCountdown = true;
                     raw.DeleteFile(Application.persistentDataPath, "Manual.txt");
                     raw.CreateFile(Application.persistentDataPath, "Highest.txt", PubStaVar.highest.ToString());
@@ -691,7 +695,7 @@ public class MainProgram : MonoBehaviour {
             {
                 scoreT.text = "1";
             }
-            else if (tempT >= 2.5f && tempT < 3.0f)
+            else if (tempT >= 2.5f)
             {
                 scoreT.text = "Go!";
                 tempT = 0.0f;

@@ -122,6 +122,10 @@ public class JobTests
         Assert.Equal(("购买失败,请重试！", "50"), (game.Success.text, game.ManualT.text));
         Click("ExitStore");
         Assert.False(game.StoreT.activeSelf || PubStaVar.isPause);
+        Click("Pause");
+        Click("Shop");
+        Assert.True(game.StoreT.activeSelf && PubStaVar.isPause);
+        Click("ExitStore");
         AndroidTools.Instance.payAnswer = "0";
         Click("Shop");
         Click("manual_2");
