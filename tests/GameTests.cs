@@ -7,7 +7,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
     const float F = 1f / 30;
     readonly string dir = Directory.CreateTempSubdirectory().FullName;
