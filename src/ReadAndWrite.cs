@@ -91,8 +91,7 @@ public class ReadAndWrite{
         }
         catch
         {
-            DateTime time = DateTime.Now;
-            return time.ToLocalTime();
+            return DateTime.Now.ToLocalTime();
         }
          info = sr.ReadLine();
         sr.Close();
