@@ -8,7 +8,7 @@ public class MainProgram : MonoBehaviour {
     private float makeTime;
     public GameObject player;
 
-    private float pos_Y;
+    private float lane;
 
     public GameObject[] buttons;
 
@@ -150,7 +150,7 @@ public class MainProgram : MonoBehaviour {
         fobs = new ForObstacle();
         forplay = new ForPlayer();
         makeTime = 2.5f;
-        pos_Y = 1.54f;
+        lane = 1.54f;
         GetButton();
         PubStaVar.Obstacle_speed = -0.1f;
         makemin = 0.65f;
@@ -718,8 +718,8 @@ public class MainProgram : MonoBehaviour {
 
     void PlayerMove()
     {
-        pos_Y = -pos_Y;
-        if (pos_Y<0)
+        lane = -lane;
+        if (lane<0)
         {
             player.transform.position = new Vector3(-0.7f,-0.38f,0.35f);
         }
