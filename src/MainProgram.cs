@@ -93,7 +93,7 @@ public class MainProgram : MonoBehaviour {
     int One_1;
     int One_2;
     bool isok;
-    float paynam;
+    float payTimer;
     void Awake()
     {
         raw = new ReadAndWrite();
@@ -527,11 +527,11 @@ public class MainProgram : MonoBehaviour {
 
     void PayOk()
     {
-        paynam = paynam + Time.deltaTime;
-        if (paynam>=3.0f)
+        payTimer = payTimer + Time.deltaTime;
+        if (payTimer>=3.0f)
         {
             isok = true;
-            paynam = 0f;
+            payTimer = 0f;
         }
     }
     void ForManual()
